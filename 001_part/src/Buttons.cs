@@ -1,0 +1,20 @@
+/*
+ * Keeps a held flag for one collider button; it starts true and clears on release or exit.
+ */
+using UnityEngine;
+
+public class Buttons : MonoBehaviour {
+
+	public bool button_Touch = true;
+	void OnMouseDown () {
+		if(!button_Touch){
+			button_Touch = true;
+		}
+	}
+	void OnMouseUp () { 
+		button_Touch = false;
+	}
+	public virtual void OnMouseExit () {
+		button_Touch = false;
+	}
+}
