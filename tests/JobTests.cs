@@ -36,9 +36,11 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void TouchButtonStartsHeldAndFollowsPressReleaseAndSlideOff() {
+	public void TouchButtonStartsReleasedAndFollowsPressReleaseAndSlideOff() {
 		Host.Load(1);
 		var up = Script<Buttons>("Up");
+		Assert.False(up.button_Touch);
+		Play("down:Up");
 		Assert.True(up.button_Touch);
 		Play("up:Up");
 		Assert.False(up.button_Touch);
@@ -53,14 +55,19 @@ public class JobTests {
 		Host.Load(1);
 		Play("");
 		Assert.Equal(new Vector3(0, 10, 10), Find("Helicopter").transform.position);
-		Play("up:Down up:Left up:Landing");
+		Play("down:Up down:Down");
+		Assert.Equal(new Vector3(0, 10, 10), Find("Helicopter").transform.position);
+		Play("up:Down down:Right down:TakeOff");
 		Assert.Equal(new Vector3(1, 11, 9), Find("Helicopter").transform.position);
 	}
 
 	[Fact]
 	public void TouchFireSpawnsPushedShotsRemovedAfterOneSecond() {
 		Host.Load(1);
-		Play("up:Fire2");
+		Play("");
+		Assert.Empty(All("projectile(Clone)"));
+		Assert.Empty(All("projectile1(Clone)"));
+		Play("down:Fire1");
 		var shot = All("projectile(Clone)").Single();
 		Assert.Empty(All("projectile1(Clone)"));
 		Assert.Equal(new Vector3(0, 400, 0), shot.rigidbody.velocity);
@@ -93,7 +100,6 @@ public class JobTests {
 		Host.Load(1);
 		var enemy = Find("Enemy1").transform;
 		var start = enemy.position;
-		Play("up:Fire1 up:Fire2");
 		GameObject missile = null;
 		for (var i = 0; i < 2000 && missile == null; i++) {
 			Play("");
@@ -106,6 +112,12 @@ public class JobTests {
 		Assert.DoesNotContain(missile, GameObject.scene);
 		for (var i = 0; i < 2000 && enemy.position.Equals(start); i++) Play("");
 		Assert.NotEqual(start, enemy.position);
+		var y = enemy.position.y;
+		for (var i = 0; i < 2000 && enemy.position.y >= y; i++) {
+			y = enemy.position.y;
+			Play("");
+		}
+		Assert.True(enemy.position.y < y, "the enemy never stepped down");
 	}
 
 	[Fact]
@@ -120,7 +132,7 @@ public class JobTests {
 	[Fact]
 	public void FireKeysLaunchRocketsAlongForward() {
 		Host.Load(1);
-		Play("up:Fire1 up:Fire2", "Fire1");
+		Play("Fire1");
 		var rocket = All("projectile(Clone)").Single();
 		Assert.Equal(new Vector3(0, 0, 400), rocket.rigidbody.velocity);
 		Assert.Equal(new Vector3(20, 10, 210), rocket.transform.position);
@@ -132,7 +144,7 @@ public class JobTests {
 	[Fact]
 	public void RocketStrikingAListedEnemyExplodesAndRemovesIt() {
 		Host.Load(1);
-		Play("", "hit:projectile(Clone):Enemy1");
+		Play("down:Fire1", "hit:projectile(Clone):Enemy1");
 		Assert.Null(Find("Enemy1"));
 		var explosion = Find("Explosion(Clone)");
 		Play("", "");

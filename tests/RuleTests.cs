@@ -14,7 +14,7 @@ public class RuleTests {
 		helli.position = hawk.position = new Vector3(-500, 0, -5);
 		enemy.position = new Vector3(-500, -10, 100);
 		Play("");
-		Assert.Equal(new Vector3(-146.37f, 1.6976f, 0.258f), helli.position);
+		Assert.Equal(new Vector3(-146.37f, 1.6096f, 0.258f), helli.position);
 		Assert.Equal(new Vector3(-146.3722f, 1.6096f, 0.258f), hawk.position);
 		Assert.Equal((-146.3722f, 2.6096f), (enemy.position.x, enemy.position.y));
 		helli.position = hawk.position = enemy.position = new Vector3(500, 100, 3000);
@@ -29,7 +29,7 @@ public class RuleTests {
 		Host.Load(1);
 		new GameObject("Enemy4");
 		new GameObject("projectile");
-		Play("", "hit:projectile(Clone):Enemy4 hit:projectile(Clone):projectile");
+		Play("down:Fire1 down:Fire2", "hit:projectile(Clone):Enemy4 hit:projectile(Clone):projectile");
 		Assert.NotNull(Find("Enemy4"));
 		Assert.NotNull(Find("projectile"));
 		Assert.Empty(All("Explosion(Clone)"));

@@ -1,11 +1,11 @@
 /*
- * Keeps a held flag for one collider button; it starts true and clears on release or exit.
+ * Keeps a held flag for one collider button; it starts false, sets on press and clears on release or exit.
  */
 using UnityEngine;
 
 public class Buttons : MonoBehaviour {
 
-	public bool button_Touch = true;
+	public bool button_Touch = false;
 	void OnMouseDown () {
 		if(!button_Touch){
 			button_Touch = true;

@@ -77,7 +77,7 @@ public class MainClass : MonoBehaviour {
 			yys = xes.position.y;
 			//checking the y cordinate of helicopter
 			if(yys < 1.6097f){
-				yys = 1.6976f;
+				yys = 1.6096f;
 				xes.position = new Vector3( xes.position.x, yys, xes.position.z);
 			}
 			if(yys > 80.004f){

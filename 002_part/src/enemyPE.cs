@@ -4,7 +4,7 @@ using Boo.Lang.Runtime;
 
 /// <summary>
 /// Each frame it rolls random numbers to decide whether to fire a missile and whether to step
-/// sideways, forwards, backwards or up, then clamps the position to fixed bounds.
+/// sideways, forwards, backwards, up or down, then clamps the position to fixed bounds.
 /// </summary>
 [Serializable]
 public class enemyPE : MonoBehaviour
@@ -81,7 +81,7 @@ public class enemyPE : MonoBehaviour
 		}
 		if (RuntimeServices.EqualityOperator(postion, 67))
 		{
-			xse.Translate(((Vector3)(new Vector3(0, 1, 0) * 4.0F)));
+			xse.Translate(((Vector3)(new Vector3(0, -1, 0) * 4.0F)));
 		}
 		// Clamping runs after the random moves, so a step never leaves the craft outside the box
 		// at the end of the frame.
