@@ -27,106 +27,106 @@ public class RocketCollision : MonoBehaviour {
 	/// is listed. An object's name equals at most one string, so at most one branch runs per
 	/// collision.
 	/// </summary>
-	void OnCollisionEnter(Collision firstt){
-		if (firstt.gameObject.name == "Enemy1") {
+	void OnCollisionEnter(Collision collision){
+		if (collision.gameObject.name == "Enemy1") {
 			// Placed at this object's own position with no rotation, not at the contact point.
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			// The second argument is a delay in seconds.
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy2") {
+		if (collision.gameObject.name == "Enemy2") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy3") {
+		if (collision.gameObject.name == "Enemy3") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "enemy4") {
+		if (collision.gameObject.name == "enemy4") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "enemy6") {
+		if (collision.gameObject.name == "enemy6") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy5") {
+		if (collision.gameObject.name == "Enemy5") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy7") {
+		if (collision.gameObject.name == "Enemy7") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy8") {
+		if (collision.gameObject.name == "Enemy8") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy9") {
+		if (collision.gameObject.name == "Enemy9") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy10") {
+		if (collision.gameObject.name == "Enemy10") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy11") {
+		if (collision.gameObject.name == "Enemy11") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "enemy12") {
+		if (collision.gameObject.name == "enemy12") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy13") {
+		if (collision.gameObject.name == "Enemy13") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "enemy14") {
+		if (collision.gameObject.name == "enemy14") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
-		if (firstt.gameObject.name == "Enemy15") {
+		if (collision.gameObject.name == "Enemy15") {
 			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 2);
 		}
 		// Unity appends "(Clone)" to instantiated copies, so this matches spawned projectiles but
 		// not one named plain "projectile".
-		if (firstt.gameObject.name == "projectile(Clone)") {
+		if (collision.gameObject.name == "projectile(Clone)") {
 			exp = (GameObject)Instantiate(explosionPrefab1, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 1);
 		}
-		if (firstt.gameObject.name == "projectile1(Clone)") {
+		if (collision.gameObject.name == "projectile1(Clone)") {
 			exp = (GameObject)Instantiate(explosionPrefab1, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 1);
 		}
 		// Listed both bare and with "(Clone)" so that scene-placed and spawned copies are both
 		// removed.
-		if (firstt.gameObject.name == "weapon1") {
+		if (collision.gameObject.name == "weapon1") {
 			exp = (GameObject)Instantiate(explosionPrefab1, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 1);
 		}
-		if (firstt.gameObject.name == "weapon1(Clone)") {
+		if (collision.gameObject.name == "weapon1(Clone)") {
 			exp = (GameObject)Instantiate(explosionPrefab1, transform.position, Quaternion.identity);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			Destroy(exp, 1);
 		}
 	}

@@ -11,13 +11,13 @@ public class helliCollision1 : MonoBehaviour
 	/// <summary>
 	/// Only an object named exactly "weapon" counts as a hit. Anything else is ignored.
 	/// </summary>
-	public virtual void OnCollisionEnter(Collision firstt)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (firstt.gameObject.name == "weapon")
+		if (collision.gameObject.name == "weapon")
 		{
 			exp = (GameObject)UnityEngine.Object.Instantiate(explosionPrefab, transform.position, Quaternion.identity);
 			Destroy(exp, 5);
-			Destroy(firstt.gameObject);
+			Destroy(collision.gameObject);
 			// Restarts the first scene. The counter and the print below still run in this call.
 			Application.LoadLevel(0);
 			countd++;

@@ -95,7 +95,7 @@ public class helliMovement : MonoBehaviour
 		}
 	}
 
-	public virtual void OnCollisionEnter(Collision first)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
 	}
 
