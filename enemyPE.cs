@@ -12,15 +12,15 @@ public class enemyPE : MonoBehaviour
 	public GameObject e_1;
 	public GameObject e_w;
 	public Transform xse;
-	public object speed;
-	public object positon;
-	public object postion;
+	public object fireRoll;
+	public object sideRoll;
+	public object stepRoll;
 
 	public enemyPE()
 	{
-		speed = null;
-		positon = null;
-		postion = null;
+		fireRoll = null;
+		sideRoll = null;
+		stepRoll = null;
 	}
 
 	public virtual void Update()
@@ -28,21 +28,21 @@ public class enemyPE : MonoBehaviour
 		// Fetched every frame so that xse always refers to this object's own transform, even if it
 		// was changed in the inspector.
 		xse = (Transform)GetComponent(typeof(Transform));
-		checkSpeed();
+		rollFire();
 		fireMissile();
 		checkPosition();
 	}
 
-	public virtual void checkSpeed()
+	public virtual void rollFire()
 	{
 		// The int overload of Random.Range excludes the maximum, so the result is 1 to 99.
-		speed = UnityEngine.Random.Range(1, 100);
+		fireRoll = UnityEngine.Random.Range(1, 100);
 	}
 
 	public virtual void fireMissile()
 	{
 		// Only a roll of 8 fires, so a missile is fired on about 1 in 99 frames.
-		if (RuntimeServices.EqualityOperator(speed, 8))
+		if (RuntimeServices.EqualityOperator(fireRoll, 8))
 		{
 			e_w = (GameObject)Instantiate((UnityEngine.Object)e_1, xse.position, Quaternion.identity);
 			// Pushes the missile along the craft's local up axis, not its forward axis.
@@ -54,32 +54,32 @@ public class enemyPE : MonoBehaviour
 
 	public virtual void checkPosition()
 	{
-		positon = UnityEngine.Random.Range(1, 100);
+		sideRoll = UnityEngine.Random.Range(1, 100);
 		// A roll of 30 to 35 steps 3 units along local +x. That is 6 of 99 values, about 6 % of
 		// frames.
-		if (RuntimeServices.EqualityOperator(positon, 30) || RuntimeServices.EqualityOperator(positon, 31) || RuntimeServices.EqualityOperator(positon, 32) || RuntimeServices.EqualityOperator(positon, 33) || RuntimeServices.EqualityOperator(positon, 34) || RuntimeServices.EqualityOperator(positon, 35))
+		if (RuntimeServices.EqualityOperator(sideRoll, 30) || RuntimeServices.EqualityOperator(sideRoll, 31) || RuntimeServices.EqualityOperator(sideRoll, 32) || RuntimeServices.EqualityOperator(sideRoll, 33) || RuntimeServices.EqualityOperator(sideRoll, 34) || RuntimeServices.EqualityOperator(sideRoll, 35))
 		{
 			xse.Translate(((Vector3)(new Vector3(1, 0, 0) * 3.0F)));
 		}
-		if (RuntimeServices.EqualityOperator(positon, 40) || RuntimeServices.EqualityOperator(positon, 41) || RuntimeServices.EqualityOperator(positon, 42) || RuntimeServices.EqualityOperator(positon, 43) || RuntimeServices.EqualityOperator(positon, 44) || RuntimeServices.EqualityOperator(positon, 45))
+		if (RuntimeServices.EqualityOperator(sideRoll, 40) || RuntimeServices.EqualityOperator(sideRoll, 41) || RuntimeServices.EqualityOperator(sideRoll, 42) || RuntimeServices.EqualityOperator(sideRoll, 43) || RuntimeServices.EqualityOperator(sideRoll, 44) || RuntimeServices.EqualityOperator(sideRoll, 45))
 		{
 			xse.Translate(((Vector3)(new Vector3(-1, 0, 0) * 3.0F)));
 		}
-		postion = UnityEngine.Random.Range(1, 100);
+		stepRoll = UnityEngine.Random.Range(1, 100);
 		// Each single value here has about a 1 in 99 chance per frame.
-		if (RuntimeServices.EqualityOperator(postion, 24))
+		if (RuntimeServices.EqualityOperator(stepRoll, 24))
 		{
 			xse.Translate(((Vector3)(new Vector3(0, 0, 1) * 2.0F)));
 		}
-		if (RuntimeServices.EqualityOperator(postion, 25))
+		if (RuntimeServices.EqualityOperator(stepRoll, 25))
 		{
 			xse.Translate(((Vector3)(new Vector3(0, 0, -1) * 2.0F)));
 		}
-		if (RuntimeServices.EqualityOperator(postion, 66))
+		if (RuntimeServices.EqualityOperator(stepRoll, 66))
 		{
 			xse.Translate(((Vector3)(new Vector3(0, 1, 0) * 4.0F)));
 		}
-		if (RuntimeServices.EqualityOperator(postion, 67))
+		if (RuntimeServices.EqualityOperator(stepRoll, 67))
 		{
 			xse.Translate(((Vector3)(new Vector3(0, -1, 0) * 4.0F)));
 		}

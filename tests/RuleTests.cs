@@ -55,10 +55,10 @@ public class RuleTests {
 		Host.Load(1);
 		var enemy = Script<enemyPE>("Enemy1");
 		enemy.xse = enemy.transform;
-		enemy.speed = 7;
+		enemy.fireRoll = 7;
 		enemy.fireMissile();
 		Assert.Null(Find("weapon1(Clone)"));
-		enemy.speed = 8;
+		enemy.fireRoll = 8;
 		enemy.fireMissile();
 		Assert.NotNull(Find("weapon1(Clone)"));
 	}
