@@ -16,13 +16,6 @@ public class enemyPE : MonoBehaviour
 	public object sideRoll;
 	public object stepRoll;
 
-	public enemyPE()
-	{
-		fireRoll = null;
-		sideRoll = null;
-		stepRoll = null;
-	}
-
 	public virtual void Update()
 	{
 		// Fetched every frame so that xse always refers to this object's own transform, even if it
@@ -101,9 +94,5 @@ public class enemyPE : MonoBehaviour
 		{
 			xse.position = new Vector3(xse.position.x, 40.003F, xse.position.z);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -14,8 +14,4 @@ public class followCamera : MonoBehaviour
 	{
 		transform.LookAt(cameraTransform);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

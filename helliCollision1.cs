@@ -30,8 +30,4 @@ public class helliCollision1 : MonoBehaviour
 	{
 		print(countd);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -98,8 +98,4 @@ public class helliMovement : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }
