@@ -37,9 +37,9 @@ public class enemyPE : MonoBehaviour
 		// Only a roll of 8 fires, so a missile is fired on about 1 in 99 frames.
 		if (RuntimeServices.EqualityOperator(fireRoll, 8))
 		{
-			e_w = (GameObject)Instantiate((UnityEngine.Object)e_1, xse.position, Quaternion.identity);
+			e_w = (GameObject)Instantiate(e_1, xse.position, Quaternion.identity);
 			// Pushes the missile along the craft's local up axis, not its forward axis.
-			e_w.rigidbody.AddForce(((Vector3)(xse.up * (float)10000)));
+			e_w.rigidbody.AddForce(xse.up * 10000);
 			// The missile is removed after 2 seconds whether or not it hits anything.
 			Destroy(e_w, 2);
 		}
@@ -52,29 +52,29 @@ public class enemyPE : MonoBehaviour
 		// frames.
 		if (RuntimeServices.EqualityOperator(sideRoll, 30) || RuntimeServices.EqualityOperator(sideRoll, 31) || RuntimeServices.EqualityOperator(sideRoll, 32) || RuntimeServices.EqualityOperator(sideRoll, 33) || RuntimeServices.EqualityOperator(sideRoll, 34) || RuntimeServices.EqualityOperator(sideRoll, 35))
 		{
-			xse.Translate(((Vector3)(new Vector3(1, 0, 0) * 3.0F)));
+			xse.Translate(Vector3.right * 3.0F);
 		}
 		if (RuntimeServices.EqualityOperator(sideRoll, 40) || RuntimeServices.EqualityOperator(sideRoll, 41) || RuntimeServices.EqualityOperator(sideRoll, 42) || RuntimeServices.EqualityOperator(sideRoll, 43) || RuntimeServices.EqualityOperator(sideRoll, 44) || RuntimeServices.EqualityOperator(sideRoll, 45))
 		{
-			xse.Translate(((Vector3)(new Vector3(-1, 0, 0) * 3.0F)));
+			xse.Translate(Vector3.left * 3.0F);
 		}
 		stepRoll = UnityEngine.Random.Range(1, 100);
 		// Each single value here has about a 1 in 99 chance per frame.
 		if (RuntimeServices.EqualityOperator(stepRoll, 24))
 		{
-			xse.Translate(((Vector3)(new Vector3(0, 0, 1) * 2.0F)));
+			xse.Translate(Vector3.forward * 2.0F);
 		}
 		if (RuntimeServices.EqualityOperator(stepRoll, 25))
 		{
-			xse.Translate(((Vector3)(new Vector3(0, 0, -1) * 2.0F)));
+			xse.Translate(Vector3.back * 2.0F);
 		}
 		if (RuntimeServices.EqualityOperator(stepRoll, 66))
 		{
-			xse.Translate(((Vector3)(new Vector3(0, 1, 0) * 4.0F)));
+			xse.Translate(Vector3.up * 4.0F);
 		}
 		if (RuntimeServices.EqualityOperator(stepRoll, 67))
 		{
-			xse.Translate(((Vector3)(new Vector3(0, -1, 0) * 4.0F)));
+			xse.Translate(Vector3.down * 4.0F);
 		}
 		// Clamping runs after the random moves, so a step never leaves the craft outside the box
 		// at the end of the frame.

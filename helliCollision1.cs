@@ -15,7 +15,7 @@ public class helliCollision1 : MonoBehaviour
 	{
 		if (collision.gameObject.name == "weapon")
 		{
-			exp = (GameObject)UnityEngine.Object.Instantiate(explosionPrefab, transform.position, Quaternion.identity);
+			exp = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
 			Destroy(exp, 5);
 			Destroy(collision.gameObject);
 			// Restarts the first scene. The counter and the print below still run in this call.

@@ -27,23 +27,23 @@ public class helliMovement : MonoBehaviour
 	public virtual void HelliMovements()
 	{
 		float x;
-		if ((double)Input.GetAxisRaw("Horizontal") != 0)
+		if (Input.GetAxisRaw("Horizontal") != 0)
 		{
 			// With raw axis input, x is -1, 0 or 1 times speed, so each frame a key is held moves
 			// the helicopter by whole steps.
-			x = (float)Input.GetAxisRaw("Horizontal") * speed;
-			xes.Translate(((Vector3)(new Vector3(1, 0, 0) * x)));
+			x = Input.GetAxisRaw("Horizontal") * speed;
+			xes.Translate(Vector3.right * x);
 		}
-		if ((double)Input.GetAxisRaw("Vertical") != 0)
+		if (Input.GetAxisRaw("Vertical") != 0)
 		{
-			x = (float)Input.GetAxisRaw("Vertical") * speed;
+			x = Input.GetAxisRaw("Vertical") * speed;
 			// Vertical input moves along (0,1,1), which climbs and advances equally. With speed 1
 			// that is 1 unit on y and 1 unit on z.
-			xes.Translate(((Vector3)(new Vector3(0, 1, 1) * x)));
+			xes.Translate(new Vector3(0, 1, 1) * x);
 		}
-		if ((double)speed < 10)
+		if (speed < 10)
 		{
-			speed = (int)((double)speed + 1E-07F);
+			speed = (int)(speed + 1E-07F);
 		}
 		else
 		{
@@ -84,13 +84,13 @@ public class helliMovement : MonoBehaviour
 		if (Input.GetButtonDown("Fire1"))
 		{
 			left_w = (GameObject)Instantiate(left_1, xes.position, Quaternion.identity);
-			left_w.rigidbody.AddForce(((Vector3)(xes.forward * (float)20000)));
+			left_w.rigidbody.AddForce(xes.forward * 20000);
 			Destroy(left_w, 1);
 		}
 		if (Input.GetButtonDown("Fire2"))
 		{
 			right_w = (GameObject)Instantiate(right_1, xes.position, Quaternion.identity);
-			right_w.rigidbody.AddForce(((Vector3)(xes.forward * (float)30000)));
+			right_w.rigidbody.AddForce(xes.forward * 30000);
 			Destroy(right_w, 1);
 		}
 	}
