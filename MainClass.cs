@@ -59,40 +59,40 @@ public class MainClass : MonoBehaviour {
 		else{
 			speed = speed - 9f;
 		}
-		float xxs;
-		float yys;
-		float zzs = 0.1f;
+		float x;
+		float y;
+		float z;
 			// Each axis is checked in world space after moving, and only that component is
 			// overwritten, e.g. x = -150 becomes -146.37.
-			xxs = xes.position.x;
+			x = xes.position.x;
 			//checking the x cordinate of helicopter
-			if(xxs < -146.37f){
-				xxs = -146.37f;
-				xes.position = new Vector3(xxs, xes.position.y, xes.position.z);
+			if(x < -146.37f){
+				x = -146.37f;
+				xes.position = new Vector3(x, xes.position.y, xes.position.z);
 			}
-			if(xxs > 200.05f){
-				xxs = 200.04f;
-				xes.position = new Vector3(xxs, xes.position.y, xes.position.z);
+			if(x > 200.05f){
+				x = 200.04f;
+				xes.position = new Vector3(x, xes.position.y, xes.position.z);
 			}
-			yys = xes.position.y;
+			y = xes.position.y;
 			//checking the y cordinate of helicopter
-			if(yys < 1.6097f){
-				yys = 1.6096f;
-				xes.position = new Vector3( xes.position.x, yys, xes.position.z);
+			if(y < 1.6097f){
+				y = 1.6096f;
+				xes.position = new Vector3( xes.position.x, y, xes.position.z);
 			}
-			if(yys > 80.004f){
-				yys = 80.003f;
-				xes.position = new Vector3(xes.position.x, yys, xes.position.z);
+			if(y > 80.004f){
+				y = 80.003f;
+				xes.position = new Vector3(xes.position.x, y, xes.position.z);
 			}
 			//checking the z cordinate of helicopter
-			zzs = xes.position.z;
-			if(zzs < 0.259f){
-				zzs = 0.258f;
-				xes.position = new Vector3(xes.position.x, xes.position.y,zzs);
+			z = xes.position.z;
+			if(z < 0.259f){
+				z = 0.258f;
+				xes.position = new Vector3(xes.position.x, xes.position.y,z);
 			}
-			if(zzs > 2000.7704f){
-				zzs = 2000.7703f;
-				xes.position = new Vector3(xes.position.x, xes.position.y,zzs);
+			if(z > 2000.7704f){
+				z = 2000.7703f;
+				xes.position = new Vector3(xes.position.x, xes.position.y,z);
 			}
 	}
 	void HelliFiring(){

@@ -26,20 +26,20 @@ public class helliMovement : MonoBehaviour
 
 	public virtual void HelliMovements()
 	{
-		float x;
+		float step;
 		if (Input.GetAxisRaw("Horizontal") != 0)
 		{
-			// With raw axis input, x is -1, 0 or 1 times speed, so each frame a key is held moves
+			// With raw axis input, step is -1, 0 or 1 times speed, so each frame a key is held moves
 			// the helicopter by whole steps.
-			x = Input.GetAxisRaw("Horizontal") * speed;
-			xes.Translate(Vector3.right * x);
+			step = Input.GetAxisRaw("Horizontal") * speed;
+			xes.Translate(Vector3.right * step);
 		}
 		if (Input.GetAxisRaw("Vertical") != 0)
 		{
-			x = Input.GetAxisRaw("Vertical") * speed;
+			step = Input.GetAxisRaw("Vertical") * speed;
 			// Vertical input moves along (0,1,1), which climbs and advances equally. With speed 1
 			// that is 1 unit on y and 1 unit on z.
-			xes.Translate(new Vector3(0, 1, 1) * x);
+			xes.Translate(new Vector3(0, 1, 1) * step);
 		}
 		if (speed < 10)
 		{
